@@ -60,13 +60,12 @@ public class ClientSpawner : MonoBehaviour {
     /// </summary>
     private void spawnClient()
     {
-        if (Constants.predefinedOrders1.Count > 0)
+        if (current < orders.Count)
         {
             clientsLeft--;
             GameObject clientObject = Instantiate(client, spawnPoint.position, spawnPoint.rotation) as GameObject;
             ClientController clientController = clientObject.GetComponent<ClientController>();
             clientController.order = orders[current];
-            Constants.predefinedOrders1.RemoveAt(0);
             clientController.queuePosition = queueStart.position;
             clientController.outOfScenePosition = destination.position;
             clientController.counterPosition = counter.position;
@@ -96,5 +95,6 @@ public class ClientSpawner : MonoBehaviour {
         clientsLeft = clientsNumber;
         this.delay = delay;
         spawnTime = 0;
+        current = 0;
     }
 }
