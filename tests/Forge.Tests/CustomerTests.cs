@@ -14,4 +14,14 @@ public class CustomerTests : SceneTest {
         Assert.Equal(new[] { ForgeMaterial.TYPE.SHURIKEN, ForgeMaterial.TYPE.KATANA, ForgeMaterial.TYPE.NAGINATA, ForgeMaterial.TYPE.SHURIKEN, ForgeMaterial.TYPE.KATANA },
             comers.Select(comer => comer.order.orderedWeapon));
     }
+
+    [Fact]
+    public void AfterACustomerGaveUpTheWeaponGoesToTheNextOne() {
+        Run(23);
+        Assert.Equal(1, Game.zabiciNinja);
+        Press(KeyCode.L);
+        Run(3);
+        Assert.Equal(1, Game.ocaleniNinja);
+        Assert.Equal(1, Game.zabiciNinja);
+    }
 }

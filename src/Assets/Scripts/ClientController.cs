@@ -40,6 +40,7 @@ public class ClientController : MonoBehaviour {
             if (orderTimeoutAccumulator >= order.orderTime)
             {
                 state = 3;
+                GameController.Instance.clients.Remove(this);
             }
         }
         else if (state == 2)
