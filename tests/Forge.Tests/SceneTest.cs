@@ -25,4 +25,30 @@ public abstract class SceneTest {
         Host.Frame(1 / 30f, key);
         Run(0.3f);
     }
+
+    /// <summary>Walks the player to a stand: 0 furnace, 1 anvil, 2 grindstone, 3 counter.</summary>
+    protected void GoTo(int stand) {
+        for (int i = 0; i < 3 && Legs.standIndex != stand; i++) Press(Legs.standIndex < stand ? KeyCode.RightArrow : KeyCode.LeftArrow);
+    }
+
+    /// <summary>Lights the furnace and picks up its iron.</summary>
+    protected void Iron() {
+        GoTo(0);
+        Press(KeyCode.Space);
+        Run(2.1f);
+        Press(KeyCode.Space);
+    }
+
+    /// <summary>Lays irons on the anvil and hits them, each hit waited out.</summary>
+    protected void Forge(int irons, int hits) {
+        for (int i = 0; i < irons; i++) {
+            Iron();
+            GoTo(1);
+            Press(KeyCode.Space);
+        }
+        for (int i = 0; i < hits; i++) {
+            Press(KeyCode.Space);
+            Run(2);
+        }
+    }
 }
