@@ -15,9 +15,9 @@ public abstract class SceneTest {
     protected CharacterMaterialController Hands { get { return player.GetComponent<CharacterMaterialController>(); } }
     protected CharacterMoveController Legs { get { return player.GetComponent<CharacterMoveController>(); } }
 
-    /// <summary>Runs frames for about this many seconds, with these keys held in each.</summary>
-    protected static void Run(float seconds, params KeyCode[] keys) {
-        for (int frame = 0; frame < seconds * 30; frame++) Host.Frame(1 / 30f, keys);
+    /// <summary>Runs frames for about this many seconds, with no key held.</summary>
+    protected static void Run(float seconds) {
+        for (int frame = 0; frame < seconds * 30; frame++) Host.Frame(1 / 30f);
     }
 
     /// <summary>Presses a key for one frame, lets it go, and lets a move of the player end.</summary>
