@@ -78,4 +78,23 @@ public class StandTests : SceneTest {
         Press(KeyCode.Space);
         Assert.Equal(weapon, Hands.materialWSlocie.materialType);
     }
+
+    [Fact]
+    public void TheAnvilAndTheGrindstoneTakeNewMaterialWhenAHalfWorkedOneVanished() {
+        Forge(2, 1);
+        Run(25);
+        Forge(2, 2);
+        Press(KeyCode.Space);
+        GoTo(2);
+        Press(KeyCode.Space);
+        Press(KeyCode.Space);
+        Run(25);
+        Forge(1, 1);
+        Press(KeyCode.Space);
+        GoTo(2);
+        Press(KeyCode.Space);
+        Press(KeyCode.Space);
+        Run(1);
+        Assert.Equal(ForgeMaterial.TYPE.SHURIKEN, Game.Stands[2].materialOut.materialType);
+    }
 }

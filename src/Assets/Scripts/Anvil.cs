@@ -22,6 +22,9 @@ public class Anvil : StandBase {
                     materialsIn.RemoveAt(i);
                 }
             }
+            if (materialsIn.Count == 0) {
+                amountOfWork = 0;
+            }
             if (materialOut != null && materialOut.killMe) {
                 materialOut = null;
             }

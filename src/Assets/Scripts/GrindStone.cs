@@ -21,6 +21,7 @@ public class GrindStone : StandBase {
 				{
 					materialsIn[i]=null;
 					materialsIn.RemoveAt(i);
+					amountOfWork = 0;
 				}
 			}
 			
