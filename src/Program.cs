@@ -45,7 +45,7 @@ public static class Program {
         game.standCustomerLadder = Stand<CustomerLadder, CustomerLadderAnimationController>(6);
 
         GameObject player = new GameObject();
-        player.transform.position = game.standFurnace.transform.position + Constants.charcterStandOffset;
+        player.transform.position = game.standFurnace.transform.position + Constants.characterStandOffset;
         player.AddComponent<CharacterMoveController>();
         player.AddComponent<CharacterMaterialController>();
         player.AddComponent<Animator>();

@@ -30,7 +30,7 @@ public class Anvil : StandBase {
             }
         }
         productionTimeTotal = Constants.czasKucia;
-        this.UpdateProdution(Time.deltaTime);
+        this.UpdateProduction(Time.deltaTime);
     }
 
     public override bool AddMaterial(ForgeMaterial material) {

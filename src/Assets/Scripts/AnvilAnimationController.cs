@@ -7,7 +7,7 @@ public class AnvilAnimationController : MonoBehaviour {
     List<GameObject> inMaterialPrefabs;
     List<int> inMaterialIds;
     bool hasOutForgeMaterial = false;
-    int inForgeMaerialsCount = 0;
+    int inForgeMaterialsCount = 0;
 
     // Use this for initialization
     void Start () {
@@ -31,14 +31,14 @@ public class AnvilAnimationController : MonoBehaviour {
         }
 
         //in
-        if (inForgeMaerialsCount < standController.materialsIn.Count) {
+        if (inForgeMaterialsCount < standController.materialsIn.Count) {
             SpawnPrefab(standController.materialsIn[standController.materialsIn.Count - 1].materialType,
                 false, standController.materialsIn[standController.materialsIn.Count - 1].id);
-            inForgeMaerialsCount++;
+            inForgeMaterialsCount++;
         }
-        else if (inForgeMaerialsCount > standController.materialsIn.Count) {
+        else if (inForgeMaterialsCount > standController.materialsIn.Count) {
             RemovePrefab(false);
-            inForgeMaerialsCount--;
+            inForgeMaterialsCount--;
         }
         if (standController.materialsIn.Count > 0) {
             for (int i = 0; i < standController.materialsIn.Count; i++) {

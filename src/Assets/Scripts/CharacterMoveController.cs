@@ -55,7 +55,7 @@ public class CharacterMoveController : MonoBehaviour {
 
         transitionEndPosition =
             GameController.Instance.Stands[standIndex].GetComponent<Transform>().position
-            + Constants.charcterStandOffset;
+            + Constants.characterStandOffset;
         transitionStartPosition = this.GetComponent<Transform>().position;
         transitionTimeCurrent = 0f;
 

@@ -11,7 +11,7 @@ public class Constants : MonoBehaviour {
     public static float sredniCzasZamowienia = 10f; //sredni czas na obsluzenie zamowienia przez klienta
 
     public static float characterMoveTime = 0.2f;
-    public static Vector3 charcterStandOffset = new Vector3(0,0,-0.1f);
+    public static Vector3 characterStandOffset = new Vector3(0,0,-0.1f);
     public static Dictionary<ForgeMaterial.TYPE, float> liveTimes;
 
     public static List<CustomerOrder> predefinedOrders1 = new List<CustomerOrder>()

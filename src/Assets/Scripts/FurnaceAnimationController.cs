@@ -9,7 +9,7 @@ public class FurnaceAnimationController : MonoBehaviour {
 	private List<int> inMaterialIds;
 	
 	private bool hasOutForgeMaterial = false;
-	private int inForgeMaerialsCount = 0;
+	private int inForgeMaterialsCount = 0;
 	
 	// Use this for initialization
 	void Start () {
@@ -32,15 +32,15 @@ public class FurnaceAnimationController : MonoBehaviour {
 			hasOutForgeMaterial = false;
 		}
 
-		if( inForgeMaerialsCount < standController.materialsIn.Count )
+		if( inForgeMaterialsCount < standController.materialsIn.Count )
 		{
 			SpawnPrefab(standController.materialsIn[standController.materialsIn.Count-1].materialType, false, standController.materialsIn[standController.materialsIn.Count-1].id);
-			inForgeMaerialsCount++;
+			inForgeMaterialsCount++;
 		}
-		else if( inForgeMaerialsCount > standController.materialsIn.Count)
+		else if( inForgeMaterialsCount > standController.materialsIn.Count)
 		{
 			RemovePrefab(false);
-			inForgeMaerialsCount--;
+			inForgeMaterialsCount--;
 		}
 		
 		if( standController.materialsIn.Count > 0 )

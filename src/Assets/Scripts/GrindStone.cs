@@ -32,7 +32,7 @@ public class GrindStone : StandBase {
 		}
 		
 		productionTimeTotal = Constants.czasOstrzenia;
-        UpdateProdution(Time.deltaTime);  
+        UpdateProduction(Time.deltaTime);  
     }
 
 	public override bool AddMaterial(ForgeMaterial material)

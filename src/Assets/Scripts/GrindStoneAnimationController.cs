@@ -8,7 +8,7 @@ public class GrindStoneAnimationController : MonoBehaviour {
 	private List<GameObject> inMaterialPrefabs;
 	
 	private bool hasOutForgeMaterial = false;
-	private int inForgeMaerialsCount = 0;
+	private int inForgeMaterialsCount = 0;
 	
 	// Use this for initialization
 	void Start () {
@@ -30,15 +30,15 @@ public class GrindStoneAnimationController : MonoBehaviour {
 			hasOutForgeMaterial = false;
 		}
 
-		if( inForgeMaerialsCount < standController.materialsIn.Count )
+		if( inForgeMaterialsCount < standController.materialsIn.Count )
 		{
 			SpawnPrefab(standController.materialsIn[standController.materialsIn.Count-1].materialType, false);
-			inForgeMaerialsCount++;
+			inForgeMaterialsCount++;
 		}
-		else if( inForgeMaerialsCount > standController.materialsIn.Count)
+		else if( inForgeMaterialsCount > standController.materialsIn.Count)
 		{
 			RemovePrefab(false);
-			inForgeMaerialsCount--;
+			inForgeMaterialsCount--;
 		}
 		
 		if( standController.materialsIn.Count > 0 && inMaterialPrefabs.Count > 0)

@@ -38,7 +38,7 @@ public class StandBase : MonoBehaviour {
         return true;
     }
 
-    protected void UpdateProdution(float deltaTime)
+    protected void UpdateProduction(float deltaTime)
     {
         if (!inProduction)
         {
