@@ -35,7 +35,7 @@ public class Anvil : StandBase {
 
     public override bool AddMaterial(ForgeMaterial material) {
         Debug.Log("ANVIL AddMaterial " + material.materialType + " | amountOfWork: " + amountOfWork + " | materialsIn.Count: " + materialsIn.Count);
-        return material.materialType.Equals(ForgeMaterial.TYPE.IRON) && materialsIn.Count < 4 && amountOfWork == 0 && base.AddMaterial(material);
+        return material.materialType.Equals(ForgeMaterial.TYPE.IRON) && materialsIn.Count < MaterialsCountMax && amountOfWork == 0 && base.AddMaterial(material);
     }
 
     public override void StartAction() {
