@@ -72,8 +72,7 @@ public class GameController : MonoBehaviour {
 
 	
 	public void moveQueue(){
-		ClientController clientObj = clients[0];
-		clientObj.goForIt ();
+		clients[0].goForIt ();
 		clients.RemoveAt(0);
 	}
 }
